@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class play : MonoBehaviour
+{
+	public play ()
+	{
+	}
+	
+	public void OnMouseDown ()
+	{
+		// The sound may be cut off, since loading the scene replaces this object.
+		Application.LoadLevel("spiel");
+		audio.Play();
+	}
+}
