@@ -2,6 +2,7 @@ using UnityEngine;
 
 public partial class Middle : MonoBehaviour
 {
+	GUITexture myGUITexture;
 
 	void Awake ()
 	{	
