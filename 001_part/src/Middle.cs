@@ -33,9 +33,8 @@ public partial class Middle : MonoBehaviour
 	    }
 	    //이미지와 이미지의 시작점을 결정
 	    float x = screenWidth / 2 - textureTotalWidth / 2; // 이미지의 시작 x점
-	    // The y start is always zero, so the picture sits at the bottom edge.
 	    myGUITexture.pixelInset = new Rect(x, // 이미지의 시작 x점
-	                                            textureTotalHeight - textureTotalHeight, // 이미지의 시작 y점
+	                                            screenHeight / 2 - textureTotalHeight / 2, // 이미지의 시작 y점
 	                                            textureTotalWidth, // 이미지의 실제 폭
 	                                            textureTotalHeight); // 이미지의 실제 높이
 	}
