@@ -132,7 +132,7 @@ namespace UnityEngine
 		}
 
 		static List<GameObject> Live () => objects.FindAll(o => o.active);
-		static void Each (string name) { foreach (var o in Live()) foreach (var b in o.components.OfType<MonoBehaviour>().ToList()) Call(b, name); }
+		static void Each (string name) { foreach (var o in Live()) o.SendMessage(name); }
 		static bool Overlap (Transform a, Vector2 sa, Transform b, Vector2 sb) =>
 			Math.Abs(a.position.x - b.position.x) * 2 < sa.x + sb.x && Math.Abs(a.position.y - b.position.y) * 2 < sa.y + sb.y;
 
@@ -146,9 +146,10 @@ namespace UnityEngine
 				body.velocity.y -= 9.81f * dt;
 				var old = o.transform.position;
 				o.transform.Translate(body.velocity.x * dt, body.velocity.y * dt, 0);
+				if (box == null) continue;
 				foreach (var p in Live()) {
 					var other = p.GetComponent<BoxCollider2D>();
-					if (box == null || p == o || other == null || !Overlap(o.transform, box.size, p.transform, other.size)) continue;
+					if (p == o || other == null || !Overlap(o.transform, box.size, p.transform, other.size)) continue;
 					now.Add((o, p));
 					if (!contacts.Contains((o, p))) {
 						o.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = p });
