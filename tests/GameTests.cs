@@ -52,7 +52,7 @@ public class GameTests
 	public void EnemySpawnsMovesLeftAndGoesAfterSixSeconds ()
 	{
 		var s = Screens(ToGame + "wait 0.1\nwait 5.97\nwait 0.02");
-		Assert.Contains("Gegner(Clone) at (9.87, 0)", s[3]);
+		Assert.Single(Regex.Matches(s[3], "Gegner\\(Clone\\) at \\(9.87, 0\\)"));
 		Assert.Contains("Gegner(Clone)", s[4]);
 		Assert.DoesNotContain("Gegner(Clone)", s[5]);
 	}

@@ -19,13 +19,14 @@ public class SpawnController : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// OnGUI may run several times per frame, so one hit can spawn more than once.
+	/// OnGUI may run several times per frame, so a hit clears spawnZeit to spawn only once.
 	/// </summary>
 	public void OnGUI ()
 	{
 		
 		// Roughly one frame in 500 hits 4, since Update picks a new value in 0 to 499.
 		if(spawnZeit == 4){
+			spawnZeit = 0;
 			Spawn();
 		}
 		

@@ -172,8 +172,8 @@ namespace UnityEngine
 			var due = routines.FindAll(r => r.wake <= frame);
 			routines.RemoveAll(r => r.wake <= frame);
 			foreach (var r in due) if (objects.Contains(r.owner.gameObject)) Step(r.owner, r.routine);
-			drawn.Clear();
-			Each("OnGUI");
+			// OnGUI runs twice a frame, for layout and repaint, as in the host; the repaint pass is drawn.
+			for (var pass = 0; pass < 2; pass++) { drawn.Clear(); Each("OnGUI"); }
 			objects.RemoveAll(gone.Contains);
 			gone.Clear();
 			Input.key = click = null;
