@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Middle : MonoBehaviour
+public class Middle : MonoBehaviour
 {
 	GUITexture myGUITexture;
 
