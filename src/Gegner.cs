@@ -5,11 +5,6 @@ using System.Collections;
 [Serializable]
 public class Gegner : MonoBehaviour
 {
-	public Gegner ()
-	{
-	}
-	
-	
 	public void Update ()
 	{
 		// Moves a fixed 0.13 units left every frame, so speed depends on frame rate.

@@ -8,10 +8,6 @@ public class Hintergrund : MonoBehaviour
 	public Transform Stars;
 	public bool canRespawn = true;
 	
-	public Hintergrund ()
-	{
-	}
-	
 	public void Update ()
 	{
 		// The flag stays false while a coroutine waits, so only one spawn runs at a time.

@@ -10,9 +10,6 @@ public class Punkte : MonoBehaviour
 	 public GUIStyle style;
 	 public int Ticks;
 	 public int grosse = 10;
-	 public Punkte ()
-	{
-	}
 	public void Start ()
 	{
 		style.normal.textColor = Color.white;

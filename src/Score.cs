@@ -10,9 +10,6 @@ public class Score : MonoBehaviour
 	 public int Punkte ;
 	 public Texture2D 	Coin;
 	 public int grosse = 10;
-	 public Score ()
-	{
-	}
 	public void Start ()
 	{
 		style.normal.textColor = Color.white;

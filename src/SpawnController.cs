@@ -14,10 +14,6 @@ public class SpawnController : MonoBehaviour
 	
 	
 	
-	public SpawnController ()
-	{
-	}
-	
 	/// <summary>
 	/// OnGUI may run several times per frame, so a hit clears spawnZeit to spawn only once.
 	/// </summary>

@@ -14,10 +14,6 @@ public class Spieler : MonoBehaviour
 	
 	public AudioClip VoiceClip;
 	
-	public Spieler ()
-	{
-	}
-	
 	public void Start ()
 	{
 		gameover.active = false;

@@ -5,10 +5,6 @@ using System.Collections;
 [Serializable]
 public class Stars : MonoBehaviour
 {
-	public Stars ()
-	{
-	}
-	
 	public void Update ()
 	{
 		transform.Translate(-0.08f, 0, 0);

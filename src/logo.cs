@@ -5,10 +5,6 @@ using System.Collections;
 [Serializable]
 public class logo : MonoBehaviour
 {
-	public logo ()
-	{
-	}
-	
 	public void Start ()
 	{
 		

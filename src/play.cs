@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class play : MonoBehaviour
 {
-	public play ()
-	{
-	}
-	
 	public void OnMouseDown ()
 	{
 		// The sound may be cut off, since loading the scene replaces this object.

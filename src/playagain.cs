@@ -7,10 +7,6 @@ public class playagain : MonoBehaviour
 {
 	public Transform button;
 	
-	public playagain ()
-	{
-	}
-	
 	public void Start ()
 	{
 		// Hidden at start; only Again shows it.
