@@ -17,12 +17,11 @@ public class Punkte : MonoBehaviour
 	
 	public void OnGUI ()
 	{
-		bool ac = true;
 		GUI.Label(new Rect (130,21,grosse,grosse), ScoreText,style);
 		
       	GUI.DrawTexture(new Rect(-30, -40, grosse, grosse), Coin);
 
-		if(isDied == ac)
+		if(isDied)
 		{	
 			// The centred score and coin show only once timer is positive, about two seconds after
 			// Tod.

@@ -19,8 +19,7 @@ public class Score : MonoBehaviour
 	
 	public void OnGUI ()
 	{
-		bool ac = true;
-		if(isDied == ac)
+		if(isDied)
 		{	
 			// Nothing is drawn until the first delayed increment of timer.
 			if (timer <= 0) {

@@ -20,7 +20,6 @@ public class Spieler : MonoBehaviour
 	}
 	public void Update ()
 	{
-		bool ac = true;
 		if(Input.GetKeyDown("space") && !tod  )
 		{
 			// Zeroing velocity first makes every jump the same height regardless of falling speed.
@@ -30,7 +29,7 @@ public class Spieler : MonoBehaviour
 		}
 		//IF AKtiv
 		
-		if(gameover.active == ac){
+		if(gameover.active){
 			}
 	}
 		
