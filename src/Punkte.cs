@@ -25,9 +25,8 @@ public class Punkte : MonoBehaviour
 		{	
 			// The centred score and coin show only once timer is positive, about two seconds after
 			// Tod.
-			if (timer <= 0) {
-			} else {
-			    GUI.Label(new Rect (Screen.width / 2 - - 50,Screen.height / 2.55f,250,150), ScoreText, style);
+			if (timer > 0) {
+			    GUI.Label(new Rect (Screen.width / 2 + 50,Screen.height / 2.55f,250,150), ScoreText, style);
       		    GUI.DrawTexture(new Rect(Screen.width / 2 - 200, Screen.height / 3.5f, 250, 150), Coin);}
 		}
 		

@@ -22,9 +22,8 @@ public class Score : MonoBehaviour
 		if(isDied)
 		{	
 			// Nothing is drawn until the first delayed increment of timer.
-			if (timer <= 0) {
-			} else {
-			   GUI.Label(new Rect (Screen.width / 2 - - 50,Screen.height / 2.55f,250,150), ScoreText, style);
+			if (timer > 0) {
+			   GUI.Label(new Rect (Screen.width / 2 + 50,Screen.height / 2.55f,250,150), ScoreText, style);
       		   GUI.DrawTexture(new Rect(Screen.width / 2 - 200, Screen.height / 3.5f, 250, 150), Coin);}   
 			
 		}
