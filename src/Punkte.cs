@@ -44,7 +44,6 @@ public class Punkte : MonoBehaviour
 	    }
 		else
 		{
-			Ticks = Ticks + 0;  
 			ScoreText = ""+Ticks;
 			// Runs every frame after death, so a new two-second coroutine starts each frame and
 			// timer keeps rising.

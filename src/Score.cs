@@ -38,7 +38,6 @@ public class Score : MonoBehaviour
 		}
 		else
 		{
-			Punkte=Punkte+0;
 			ScoreText=""+Punkte;
 			// Started every frame after Died; timer becomes positive about two seconds later and
 			// keeps increasing.
